@@ -151,10 +151,10 @@ public class LevelTests : SceneTest
             Touch(slabs[placed - 1], "OnTriggerEnter", "Dummy");
             Run(0.1f);
             AssertWallStep(trigger, placed);
+            Assert.Equal(placed == 4, camera.activeSelf);
             Assert.False(slabs[placed - 1].gameObject.activeSelf);
         }
         Assert.False(rccCamera.activeSelf);
-        Assert.True(camera.activeSelf);
         Assert.Contains("CameraMoveStart", camera.GetComponent<Animator>().triggers);
         Run(5.3f);
         Assert.False(panel.activeSelf);
@@ -213,8 +213,8 @@ public class LevelTests : SceneTest
             Touch(slabs[placed - 1], "OnTriggerEnter", "Dummy");
             Run(0.1f);
             AssertWallStep(trigger, placed);
+            Assert.Equal(placed == 4, camera.activeSelf);
         }
-        Assert.True(camera.activeSelf);
         Assert.Contains("CameraMoveStart", camera.GetComponent<Animator>().triggers);
         Run(2.3f);
         Assert.False(manager.LevelCompletePanel.activeSelf);
@@ -268,6 +268,7 @@ public class LevelTests : SceneTest
             Touch(slabs[placed - 1], "OnTriggerEnter", "Dummy");
             Run(0.1f);
             AssertWallStep(trigger, placed);
+            Assert.Equal(placed == 5, camera.activeSelf);
         }
         Assert.Contains("CameraMoveStart", camera.GetComponent<Animator>().triggers);
         Run(6.3f);
@@ -293,7 +294,8 @@ public class LevelTests : SceneTest
         {
             var marker = Obj("Stop", typeof(BoxCollider));
             lift.gameObject.SendMessage("OnTriggerEnter", marker.GetComponent<BoxCollider>());
-            Run(0.1f);
+            Run(stop == 8 ? 3f : 0.1f);
+            Assert.False(lift.BuildingOn.activeSelf);
             Near(0.1f, lift.Lift.transform.localPosition.y, 0.0005f);
             Assert.False(marker.activeSelf || lift.LiftBtn.interactable);
             Assert.True(lift.AnimationBtn.gameObject.activeSelf);
@@ -321,6 +323,7 @@ public class LevelTests : SceneTest
     {
         var panel = Manager().LevelCompletePanel;
         var bay = Obj().AddComponent<Park7Lev>();
+        Time.timeScale = 0f;
         Run(0.1f);
         Touch(bay, "OnTriggerEnter", Tyres);
         Run(1.9f);

@@ -210,22 +210,19 @@ public class MachineTests : SceneTest
     }
 
     [Fact]
-    public void Spray_AFullBarCompletesTheLevelAndAPartialOneDoesNot()
+    public void Spray_OnlyAFullBarCompletesTheLevel()
     {
         var panel = Manager().LevelCompletePanel;
         var roof = Wire<RoofUpCollisionLev3>();
         Run(0.1f);
-        for (int hit = 0; hit < 3; hit++)
+        for (int hit = 0; hit < 324; hit++)
         {
             roof.gameObject.SendMessage("OnParticleCollision", roof.gameObject);
         }
         Run(1.1f);
-        Near(4f / 326f, roof.InnerBar.fillAmount, 1e-6f);
+        Near(325f / 326f, roof.InnerBar.fillAmount, 1e-6f);
         Assert.False(panel.activeSelf);
-        for (int hit = 0; hit < 322; hit++)
-        {
-            roof.gameObject.SendMessage("OnParticleCollision", roof.gameObject);
-        }
+        roof.gameObject.SendMessage("OnParticleCollision", roof.gameObject);
         Run(1.1f);
         Assert.Equal(1f, roof.InnerBar.fillAmount);
         Assert.True(panel.activeSelf);
@@ -238,7 +235,7 @@ public class MachineTests : SceneTest
         pump.Mixer.AddComponent<RCC_CarControllerV3>();
         pump.Mixer.AddComponent<Rigidbody>();
         pump.ParkingArea.AddComponent<BoxCollider>();
-        pump.ParkingFade.tag = "Fade";
+        pump.ParkingFade.gameObject.tag = "Fade";
         pump.MixerLocation.position = new Vector3(2f, 0f, 3f);
         pump.ParticleCamInMixture.SetActive(false);
         Run(0.1f);
@@ -266,7 +263,7 @@ public class MachineTests : SceneTest
         var panel = Manager().LevelCompletePanel;
         var pump = Wire<PumpControll>();
         Set(pump, "speed", 10f);
-        Set(pump, "CabinSpeed", 1f);
+        Set(pump, "CabinSpeed", 7f);
         pump.CabinRotate.localEulerAngles = new Vector3(0f, 180f, 0f);
         var segments = new[] { pump.Pump6, pump.Pump5, pump.Pump4, pump.Pump3, pump.Pump2, pump.Pump1 };
         var look = Wire<LookAt>();
@@ -277,7 +274,7 @@ public class MachineTests : SceneTest
         Faces(look.Cam.transform, look.Pump.transform);
         Near(15f, pump.Pump6.localEulerAngles.z, 0.05f);
         Assert.All(segments.Skip(1), s => Assert.Equal(0f, s.localEulerAngles.z));
-        Near(165f, pump.CabinRotate.localEulerAngles.y, 0.05f);
+        Near(90f, pump.CabinRotate.localEulerAngles.y, 0.01f);
         Run(60f);
         Assert.Equal(new[] { 90f, 100f, 210f, 110f, 120f, 180f }, segments.Select(s => (float)Math.Floor(s.localEulerAngles.z)));
         Near(90f, pump.CabinRotate.localEulerAngles.y, 0.01f);

@@ -58,7 +58,6 @@ namespace UnityEngine
 
     public enum RigidbodyConstraints
     {
-        None = 0,
         FreezeAll = 126
     }
 
