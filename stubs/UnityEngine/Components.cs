@@ -99,8 +99,7 @@ namespace UnityEngine
             hitInfo = default;
             float[] from = { origin.x, origin.y, origin.z };
             float[] along = { direction.x, direction.y, direction.z };
-            var boxes = Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<BoxCollider>();
-            foreach (var box in boxes.Where(b => b.enabled))
+            foreach (var box in Host.Active<BoxCollider>().Where(b => b.enabled))
             {
                 Vector3 middle = box.transform.position + box.center;
                 Vector3 half = Vector3.Scale(box.size, box.transform.lossyScale) * 0.5f;

@@ -18,8 +18,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object => (T)original.MemberwiseClone();
 
-        public static T FindObjectOfType<T>() where T : Object =>
-            Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => Host.Active<T>().FirstOrDefault();
     }
 
     public sealed class GameObject : Object
