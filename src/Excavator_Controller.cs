@@ -126,15 +126,13 @@ public class Excavator_Controller : MonoBehaviour
         check7 = false;
 
     }
-    /// <summary>
-    /// This leaves check4 as it was, unlike the other stop handlers.
-    /// </summary>
     public void cab_move_up()
     {
         check = false;
         check1 = false;
         check2 = false;
         check3 = false;
+        check4 = false;
         check5 = false;
         check6 = false;
         check7 = false;

@@ -72,7 +72,7 @@ public class LiftControll6 : MonoBehaviour
         if (UpChk)
         {
             // Every window from 1 to count is set to play again each time, not only the new one.
-            // count also counts triggers that are not Stop.
+            // count is the number of Stop triggers reached so far.
             for (int i = 1; i < count+1; i++)// starting from 1th index
             {
                
@@ -109,10 +109,10 @@ public class LiftControll6 : MonoBehaviour
 
     public void OnTriggerEnter(Collider col)
     {
-        // Counted before the tag check, so any collider moves the window range forward.
-        count++;
         if (col.gameObject.tag == "Stop")
         {
+            // Only a Stop moves the window range forward.
+            count++;
             AnimationBtn.gameObject.SetActive(true);
 
             LiftStopCount = LiftStopCount + 1;

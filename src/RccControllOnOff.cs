@@ -11,12 +11,13 @@ public class RccControllOnOff : MonoBehaviour {
 	}
 	
 	void Update () {
-		// Each entry in the array sets RccControll again. An empty array leaves it untouched.
+		// RccControll is hidden while any popup is open. An empty array leaves it untouched.
 		for (int i = 0; i < PopUpsIn.Length; i++)
 		{
 			if (PopUpsIn[i].activeSelf)
 			{
 				RccControll.SetActive(false);
+				return;
 			}
 			else
 			{

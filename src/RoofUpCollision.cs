@@ -49,8 +49,6 @@ public class RoofUpCollision : MonoBehaviour
     {
         amount++;
         yield return new WaitForSeconds(1);
-        // 336 counts a full bar.
-        InnerBar.fillAmount = amount / 336f;
         Debug.Log("2ndLevelWorking");
 
         // The rise grows with amount; for amount 100 at a 0.02 s frame it is 0.01 units.
@@ -65,6 +63,8 @@ public class RoofUpCollision : MonoBehaviour
             Debug.Log("Barr Fillcompletely");
             RoofCollision.roofUpChk = false;
         }
+        // 336 counts a full bar.
+        InnerBar.fillAmount = amount / 336f;
 
         check1 = false;
     }

@@ -292,6 +292,7 @@ public class LevelTests : SceneTest
 
         for (int stop = 1; stop <= 9; stop++)
         {
+            Touch(lift, "OnTriggerEnter", "Player");
             var marker = Obj("Stop", typeof(BoxCollider));
             lift.gameObject.SendMessage("OnTriggerEnter", marker.GetComponent<BoxCollider>());
             Run(stop == 8 ? 3f : 0.1f);

@@ -128,7 +128,7 @@ public class MachineTests : SceneTest
             (excavator.cab_move_Right, excavator.cab_move_up, () => cab.localEulerAngles.y, -6f),
             (excavator.Bucket_Move_Up, excavator.bucket_up, () => x(bucket), 10f),
             (excavator.Bucket_Move_Down, excavator.bucket_up, () => x(bucket), -10f),
-            (excavator.Dipper_Move_Down, excavator.cab_move_up1, () => x(dipper), 6f),
+            (excavator.Dipper_Move_Down, excavator.cab_move_up, () => x(dipper), 6f),
             (excavator.Dipper_Move_Up, excavator.cab_move_up1, () => x(dipper), -6f),
             (excavator.Boom_Move_Up, excavator.cab_move_up1, () => x(boom), -6f),
             (excavator.Boom_Move_Down, excavator.cab_move_up1, () => x(boom), 6f),
@@ -297,6 +297,7 @@ public class MachineTests : SceneTest
         Touch(floor, "OnTriggerEnter", "Finish");
         Run(0.1f);
         Assert.Equal(336, roof.amount);
+        Assert.Equal(1f, roof.InnerBar.fillAmount);
         Assert.True(panel.activeSelf);
     }
 
@@ -304,7 +305,8 @@ public class MachineTests : SceneTest
     public void DrivingControls_HiddenWhilePopupIsOpenAndAtStartOfLevel10()
     {
         var onOff = Wire<RccControllOnOff>();
-        onOff.PopUpsIn = Objs(1);
+        onOff.PopUpsIn = Objs(2);
+        onOff.PopUpsIn[1].SetActive(false);
         var off = Wire<RccOff>();
         Run(0.1f);
         Assert.False(onOff.RccControll.activeSelf || off.RccControll.activeSelf);
