@@ -42,9 +42,9 @@ public class CameLookAt : MonoBehaviour
     {
 
 
-        // Levels 9 and 10 do the same thing. The Invoke runs again every frame until LevelComplete
-        // sets ObsCount back to 0.
-        if (Preferences.Instance.Level == 10 && DraggableB.ObsCount == 5)
+        // Levels 9 and 10 do the same thing. The Invoke is queued once; LevelComplete sets ObsCount
+        // back to 0.
+        if (Preferences.Instance.Level == 10 && DraggableB.ObsCount == 5 && !IsInvoking("LevelComplete"))
         {
             Cameraobj.SetActive(true);
             CamAnim.SetTrigger("CamStart");
@@ -53,7 +53,7 @@ public class CameLookAt : MonoBehaviour
             
 
         }
-        if(Preferences.Instance.Level == 9 && DraggableB.ObsCount == 5)
+        if(Preferences.Instance.Level == 9 && DraggableB.ObsCount == 5 && !IsInvoking("LevelComplete"))
         {
             Cameraobj.SetActive(true);
             CamAnim.SetTrigger("CamStart");

@@ -251,8 +251,9 @@ public class CraCntrl : MonoBehaviour
 			break;
 
 			case -1:
-			// The sections retract in order 4 to 1 while their scale is in (1, 1.31). The 1.31
-			// bound admits a section that overshot 1.3 while extending.
+			// The sections retract in order 4 to 1, each once the one after it is back at 1, while
+			// its scale is in (1, 1.31). The 1.31 bound admits a section that overshot 1.3 while
+			// extending.
 			if (boominc4.transform.localScale.x > 1)
 			{
 
@@ -267,7 +268,7 @@ public class CraCntrl : MonoBehaviour
 
 				}
 			}
-			if (boominc4.transform.localScale.x > 0.9)
+			if (boominc4.transform.localScale.x <= 1)
 			{
 
 				if (boominc3.transform.localScale.x > 1)
@@ -285,7 +286,7 @@ public class CraCntrl : MonoBehaviour
 					}
 				}
 			}
-			if (boominc3.transform.localScale.x > 0.9)
+			if (boominc3.transform.localScale.x <= 1)
 			{
 
 				if (boominc2.transform.localScale.x > 1)
@@ -303,7 +304,7 @@ public class CraCntrl : MonoBehaviour
 					}
 				}
 			}
-			if (boominc2.transform.localScale.x > 0.9)
+			if (boominc2.transform.localScale.x <= 1)
 			{
 
 				if (boomInce1.transform.localScale.x > 1)

@@ -83,7 +83,7 @@ public class DraggableB : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
     void FindObjs()
     {
-        for (int i = 0; i < draggableSprite.Length; i++)
+        for (int i = 0; i < totalParts; i++)
         {
             spritePos[i] = draggableSprite[i].GetComponent<RectTransform>().localPosition;
             // Every part is hidden first, and then only part 0 is shown again as the current hint.

@@ -6,9 +6,9 @@ public class Example : MonoBehaviour
 {
 
     /// <summary>
-    /// This is static, so every instance shares one phase and each instance advances it.
+    /// Each instance keeps its own phase.
     /// </summary>
-    static float t = 0;
+    float t = 0;
     public float minimum = -1;
     public float maximum = 1;
     void Update()

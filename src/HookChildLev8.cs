@@ -20,10 +20,10 @@ public class HookChildLev8 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Five walls end level 8. The check repeats every frame until the counter is reset, so the
-        // Invoke stacks up.
+        // Five walls end level 8. The counter is reset here, so the Invoke is queued once.
         if (WallTriggerLev8.CountDeActive == 5)
         {
+            WallTriggerLev8.CountDeActive = 0;
             CameraObj.SetActive(true);
             CamAnim.SetTrigger("CameraMoveStart");
            

@@ -30,10 +30,11 @@ public class HookChildWallSc : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame once four walls are placed, so the camera trigger and the Invoke repeat
-        // until LevelCompleteInner resets the count.
+        // Runs once four walls are placed: the count is reset here, so the camera trigger and the
+        // Invoke happen once.
         if (WallTrigger.CountDeActive == 4)
         {
+            WallTrigger.CountDeActive = 0;
             RccCamera.SetActive(false);
            
 

@@ -41,6 +41,7 @@ public class LiftControll6 : MonoBehaviour
         MyMethod = FindObjectOfType<GameManager>();
         LiftBtn.gameObject.SetActive(true);
         UpChk = false;
+        LiftChk = false;
         count =0;
 
         // Starts at 1, so index 0 of Windows and WindowAnim is never used. WindowAnim must be at
@@ -56,9 +57,9 @@ public class LiftControll6 : MonoBehaviour
 
     void FixedUpdate()
     {
-        // Nine stop triggers end the level. The check runs every physics step while the count
-        // stays at 9, so both Invokes keep firing again.
-        if (LiftStopCount == 9)
+        // Nine stop triggers end the level. Both Invokes are queued once, while Complete is not
+        // already pending.
+        if (LiftStopCount == 9 && !IsInvoking("Complete"))
         {
             
 

@@ -18,8 +18,8 @@ public class Park7Lev : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Invoke runs again every frame while Count is 4, so LevelComplete is queued many times.
-        if (Count == 4)
+        // While Count is 4, Complete is queued once; it is queued again only after it has run.
+        if (Count == 4 && !IsInvoking("Complete"))
         {
 
 

@@ -52,9 +52,9 @@ public class Parking : MonoBehaviour
 
 	void Update()
 	{
-		// Only FadeImageOff resets count. Until it does, this block runs every frame, including
-		// both Invoke calls. The orbit flag is set after 2 s and the image fades after 2.5 s.
-		if (count == 8)
+		// Only FadeImageOff resets count. Until it does, the pending FadeImageOff keeps this block
+		// from running again. The orbit flag is set after 2 s and the image fades after 2.5 s.
+		if (count == 8 && !IsInvoking("FadeImageOff"))
 		{
 			Invoke("Orbit", 2);
 			ParkingImage.gameObject.SetActive(true);

@@ -27,6 +27,7 @@ public class ParkingLev5 : MonoBehaviour
     {
         OrbitCamChk = false;
         SlabsOnOffChk = false;
+        count = 0;
         ParkImage = ParkingImage.GetComponent<Animator>();
         ParkingImage.gameObject.SetActive(false);
     }
@@ -35,8 +36,9 @@ public class ParkingLev5 : MonoBehaviour
     void Update()
     {
         // 8 is needed, not 4, because count is static and more than one copy of this trigger can
-        // add to it. This is true while tyres remain inside.
-        if(count == 8)
+        // add to it. This is true while tyres remain inside; the pending FadeImageOff keeps the
+        // block from running again.
+        if(count == 8 && !IsInvoking("FadeImageOff"))
         {
             Debug.Log("Level5");
             // count is shared by all levels, but the handover only happens in level 5.
@@ -60,7 +62,7 @@ public class ParkingLev5 : MonoBehaviour
 
                 Debug.Log("5th Level Debub");
                 ParkImage.SetTrigger("FadeImageStart");
-                // FadeImageOff sets count back to 0, which ends the repeated runs of this block.
+                // FadeImageOff sets count back to 0.
                 Invoke("FadeImageOff", 2.5f);
                 CrainCamObj.SetActive(true);
                 RccControll.SetActive(false);

@@ -52,6 +52,7 @@ public class ParkingScript : MonoBehaviour
     void Start()
     {
         OrbitCamChk = false;
+        Count = 0;
         PumpJoyStick.SetActive(false);
 
         Pump.SetActive(false);
@@ -64,9 +65,9 @@ public class ParkingScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // This block runs on every frame while Count stays at 4, so the Invokes queue again until
-        // FadeOff resets Count 3.5 seconds later.
-        if (Count == 4)
+        // This block runs once while Count stays at 4: FadeOff is pending until it resets Count 3.5
+        // seconds later.
+        if (Count == 4 && !IsInvoking("FadeOff"))
         {
             OrbitCamChk = true;
 

@@ -26,10 +26,11 @@ public class PipeAnimation : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Every instance checks this, so each one queues LevelComplete every frame while the count
-        // is 4.
+        // Every instance checks this; the first to see 4 resets the count, so LevelComplete is
+        // queued once.
         if(PillarCount == 4)
         {
+            PillarCount = 0;
             Invoke("LevelComplete", 1.5f);
         }
     }

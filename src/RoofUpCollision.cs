@@ -33,8 +33,10 @@ public class RoofUpCollision : MonoBehaviour
     {
         if (check1 == true && check2 == false)
         {
-           // A new coroutine starts on every frame until check1 clears, so many can run at once.
+           // One coroutine starts for each hit; check1 is cleared, so the next one waits for a new
+           // hit.
            StartCoroutine("FillBarMethod");
+           check1 = false;
         }
        
     }

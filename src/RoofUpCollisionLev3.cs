@@ -74,10 +74,11 @@ public class RoofUpCollisionLev3 : MonoBehaviour
         BaseFloor.transform.localPosition +=new Vector3(0f, (0.003f) * amount * Time.deltaTime, 0f);
 
 
-        // This uses integer division, so it is true for amount from 326 to 651 and LevelComplete
-        // can be called more than once.
-        if((amount/326)==1)
+        // This uses integer division, so it is true for amount from 326 to 651; check2 makes
+        // LevelComplete run only once.
+        if((amount/326)==1 && check2==false)
         {
+            check2 = true;
             Mymethod.LevelComplete();
             Debug.Log("Barr Fillcompletely");
         }

@@ -16,7 +16,9 @@ public class WallTrigger : MonoBehaviour
     void Start()
 
     {
-           
+        // The counts are static, so a new load of the scene starts them from zero.
+        count = 0;
+        CountDeActive = 0;
     }
     /// <summary>
     /// the value of the count can be called in the other script which is hookchild
@@ -28,9 +30,9 @@ public class WallTrigger : MonoBehaviour
         if (Preferences.Instance.Level == 4)//level value
         {
                 
-                // Walls 1 to count are shown, and index 0 is never touched here. Each array needs
-                // more than count + 1 entries, or the index goes out of range.
-                for ( int i = 0; i < count; i++)//for loop starts with 0 here itself we write its staring value i.e >0
+                // Walls 1 to count are shown, and index 0 is never touched here. Past the last wall
+                // no further wall is shown.
+                for ( int i = 0; i < count && i + 1 < WallsOrigionall.Length; i++)//for loop starts with 0 here itself we write its staring value i.e >0
                 {
                     WallsOrigionall[i+1].SetActive(true);//this  gameobject had an array named WallsOrigionall[] serialize int the unity Editor we can see here count  Plus 1 because i becomes 0 during the start  and incremenets with every statement( wall active through the count ++)
                 }

@@ -15,7 +15,9 @@ public class WallTriggerLev5 : MonoBehaviour
     void Start()
 
     {
-          
+        // The counts are static, so a new load of the scene starts them from zero.
+        count = 0;
+        CountDeActive = 0;
     }
 
     void Update()
@@ -24,9 +26,9 @@ public class WallTriggerLev5 : MonoBehaviour
         if(ParkingLev5.SlabsOnOffChk)
         {
                 
-                // Walls 1 to count are shown and index 0 is left alone. The arrays need more than
-                // count + 1 entries.
-                for ( int i = 0; i < count; i++)
+                // Walls 1 to count are shown and index 0 is left alone. Past the last wall no
+                // further wall is shown.
+                for ( int i = 0; i < count && i + 1 < WallsOrigionall.Length; i++)
                 {
                     WallsOrigionall[i+1].SetActive(true);
                 }

@@ -16,7 +16,9 @@ public class WallTriggerLev8 : MonoBehaviour
     void Start()
 
     {
-
+        // The counts are static, so a new load of the scene starts them from zero.
+        count = 0;
+        CountDeActive = 0;
     }
 
     void Update()
@@ -26,8 +28,8 @@ public class WallTriggerLev8 : MonoBehaviour
         if (Preferences.Instance.Level == 8 && LiftControll.StopLiftChk)
         {
 
-            // Index 0 is never shown. The arrays need more than count + 1 entries.
-            for (int i = 0; i < count; i++)
+            // Index 0 is never shown. Past the last wall no further wall is shown.
+            for (int i = 0; i < count && i + 1 < WallsOrigionall.Length; i++)
             {
                 WallsOrigionall[i + 1].SetActive(true);
             }

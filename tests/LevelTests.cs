@@ -91,7 +91,7 @@ public class LevelTests : SceneTest
         Touch(parking, "OnTriggerEnter", Tyres.Concat(Tyres).ToArray());
         Run(0.1f);
         Assert.True(parking.ParkingImage.gameObject.activeSelf);
-        Assert.Contains("FadeImageStart", parking.ParkingImage.GetComponent<Animator>().triggers);
+        Assert.Equal(new[] { "FadeImageStart" }, parking.ParkingImage.GetComponent<Animator>().triggers);
         Assert.True(parking.DrillMachine.activeSelf && parking.DrillControll.activeSelf && parking.DummyTruck.activeSelf);
         Assert.True(parking.DrillAudio.gameObject.activeSelf && parking.DrillAudio.isPlaying);
         Assert.False(parking.LoaderTruck.activeSelf);
@@ -111,6 +111,7 @@ public class LevelTests : SceneTest
         Assert.False(panel.activeSelf);
         Run(0.2f);
         Assert.True(panel.activeSelf);
+        AssertCompletesOnce(panel);
     }
 
     [Fact]
@@ -130,6 +131,7 @@ public class LevelTests : SceneTest
     public void Level4Walls_WallsStepAndTheFourthSlabCompletesTheLevel()
     {
         Preferences.Instance.Level = 4;
+        WallTrigger.count = WallTrigger.CountDeActive = 2;
         var panel = Manager().LevelCompletePanel;
         var trigger = Obj().AddComponent<WallTrigger>();
         WireWalls(trigger);
@@ -155,8 +157,9 @@ public class LevelTests : SceneTest
             Assert.False(slabs[placed - 1].gameObject.activeSelf);
         }
         Assert.False(rccCamera.activeSelf);
-        Assert.Contains("CameraMoveStart", camera.GetComponent<Animator>().triggers);
-        Run(5.3f);
+        Assert.Equal(new[] { "CameraMoveStart" }, camera.GetComponent<Animator>().triggers);
+        AssertStepsStopAtTheLastWall(trigger);
+        Run(5.2f);
         Assert.False(panel.activeSelf);
         Run(0.3f);
         Assert.True(panel.activeSelf);
@@ -177,6 +180,7 @@ public class LevelTests : SceneTest
 
     ParkingLev5 Level5Parking()
     {
+        ParkingLev5.count = 3;
         var parking = Wire<ParkingLev5>();
         parking.Truck.AddComponent<Rigidbody>();
         parking.TowerCraneCntrl.SetActive(false);
@@ -191,6 +195,7 @@ public class LevelTests : SceneTest
     public void Level5_TheTruckHandsOverToTheCraneAndTheFourthSlabCompletesTheLevel()
     {
         Preferences.Instance.Level = 5;
+        WallTriggerLev5.count = WallTriggerLev5.CountDeActive = 2;
         var manager = Manager();
         var trigger = Obj().AddComponent<WallTriggerLev5>();
         WireWalls(trigger);
@@ -202,7 +207,7 @@ public class LevelTests : SceneTest
         Assert.False(parking.TruckCameras.activeSelf || parking.TruckControll.activeSelf || parking.RccControll.activeSelf);
         Assert.True(parking.TowerCraneCntrl.activeSelf && parking.CrainCamObj.activeSelf && parking.ParkingImage.gameObject.activeSelf);
         Assert.Equal(RigidbodyConstraints.FreezeAll, parking.Truck.GetComponent<Rigidbody>().constraints);
-        Assert.Contains("FadeImageStart", parking.ParkingImage.GetComponent<Animator>().triggers);
+        Assert.Equal(new[] { "FadeImageStart" }, parking.ParkingImage.GetComponent<Animator>().triggers);
         Assert.False(ParkingLev5.OrbitCamChk);
         Run(2f);
         Assert.True(ParkingLev5.OrbitCamChk);
@@ -216,7 +221,8 @@ public class LevelTests : SceneTest
             Assert.Equal(placed == 4, camera.activeSelf);
         }
         Assert.Contains("CameraMoveStart", camera.GetComponent<Animator>().triggers);
-        Run(2.3f);
+        AssertStepsStopAtTheLastWall(trigger);
+        Run(2.2f);
         Assert.False(manager.LevelCompletePanel.activeSelf);
         Run(0.2f);
         Assert.True(manager.LevelCompletePanel.activeSelf);
@@ -239,6 +245,7 @@ public class LevelTests : SceneTest
     public void Level8_TheLiftRisesToTheFinishAndTheFifthSlabCompletesTheLevel()
     {
         Preferences.Instance.Level = 8;
+        WallTriggerLev8.count = WallTriggerLev8.CountDeActive = 2;
         var panel = Manager().LevelCompletePanel;
         var lift = Wire<LiftControll>();
         lift.Speed = 0.02f;
@@ -270,8 +277,9 @@ public class LevelTests : SceneTest
             AssertWallStep(trigger, placed);
             Assert.Equal(placed == 5, camera.activeSelf);
         }
-        Assert.Contains("CameraMoveStart", camera.GetComponent<Animator>().triggers);
-        Run(6.3f);
+        Assert.Equal(new[] { "CameraMoveStart" }, camera.GetComponent<Animator>().triggers);
+        AssertStepsStopAtTheLastWall(trigger);
+        Run(6.2f);
         Assert.False(panel.activeSelf);
         Run(0.3f);
         Assert.True(panel.activeSelf);
@@ -312,11 +320,11 @@ public class LevelTests : SceneTest
         Run(0.2f);
         Assert.True(lift.BuildingOn.activeSelf && lift.CameraObj.activeSelf);
         Assert.False(lift.BuildingOff.activeSelf);
-        Assert.Contains("CameraMoveStart", lift.CameraObj.GetComponent<Animator>().triggers);
         Run(4.8f);
         Assert.False(panel.activeSelf);
         Run(0.2f);
         Assert.True(panel.activeSelf);
+        Assert.Equal(new[] { "CameraMoveStart" }, lift.CameraObj.GetComponent<Animator>().triggers);
     }
 
     [Fact]
@@ -331,6 +339,7 @@ public class LevelTests : SceneTest
         Assert.False(panel.activeSelf);
         Run(0.2f);
         Assert.True(panel.activeSelf);
+        AssertCompletesOnce(panel);
     }
 
     [Fact]

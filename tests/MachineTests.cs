@@ -52,7 +52,7 @@ public class MachineTests : SceneTest
 
         crane.rop.transform.localScale = new Vector3(0.15f, 1f, 1f);
         Axes(0f, -1f, -1f, 0f);
-        Run(7f);
+        Run(25f);
         Near(0.1f, X(crane.rop), 0.001f);
         Assert.All(sections, s => Near(1f, X(s), 0.002f));
     }
@@ -226,6 +226,8 @@ public class MachineTests : SceneTest
         Run(1.1f);
         Assert.Equal(1f, roof.InnerBar.fillAmount);
         Assert.True(panel.activeSelf);
+        roof.gameObject.SendMessage("OnParticleCollision", roof.gameObject);
+        AssertCompletesOnce(panel);
     }
 
     [Fact]
@@ -238,6 +240,7 @@ public class MachineTests : SceneTest
         pump.ParkingFade.gameObject.tag = "Fade";
         pump.MixerLocation.position = new Vector3(2f, 0f, 3f);
         pump.ParticleCamInMixture.SetActive(false);
+        ParkingScript.Count = 3;
         Run(0.1f);
         Assert.False(pump.Pump.activeSelf || pump.PumpControll.activeSelf || pump.PumpJoyStick.activeSelf || pump.Drum2.activeSelf);
         Assert.True(pump.DummyPump.activeSelf);
@@ -249,12 +252,14 @@ public class MachineTests : SceneTest
         Assert.Equal(0f, pump.Mixer.GetComponent<RCC_CarControllerV3>().maxEngineSoundVolume);
         Assert.False(pump.RccControll.activeSelf || pump.RcCam.activeSelf || pump.ParkingArea.GetComponent<BoxCollider>().enabled);
         Assert.True(pump.DrumParticle.isPlaying && pump.ParticleCamInMixture.activeSelf && pump.ParkingFade.gameObject.activeSelf);
-        Assert.Contains("FadeImageStart", pump.ParkingFade.GetComponent<Animator>().triggers);
+        Assert.Equal(new[] { "FadeImageStart" }, pump.ParkingFade.GetComponent<Animator>().triggers);
         Run(3.5f);
         Assert.False(pump.ParkingFade.gameObject.activeSelf || pump.Fade2.activeSelf);
         Run(5f);
         Assert.True(pump.Pump.activeSelf && pump.PumpControll.activeSelf && pump.PumpJoyStick.activeSelf);
         Assert.False(pump.DummyPump.activeSelf || pump.DrumParticle.isPlaying);
+        Run(2.5f);
+        Assert.False(pump.Fade2.activeSelf);
     }
 
     [Fact]
@@ -291,11 +296,12 @@ public class MachineTests : SceneTest
         Run(0.02f);
         roof.gameObject.SendMessage("OnParticleCollision", pump.ParticleBtn.gameObject);
         Run(1.1f);
-        Assert.InRange(roof.InnerBar.fillAmount, 0.1f, 0.2f);
+        Near(1f / 336f, roof.InnerBar.fillAmount, 1e-6f);
         Assert.True(roof.BaseFloor.transform.localPosition.y > 0f);
         Assert.False(panel.activeSelf);
         Touch(floor, "OnTriggerEnter", "Finish");
-        Run(0.1f);
+        roof.gameObject.SendMessage("OnParticleCollision", pump.ParticleBtn.gameObject);
+        Run(1.1f);
         Assert.Equal(336, roof.amount);
         Assert.Equal(1f, roof.InnerBar.fillAmount);
         Assert.True(panel.activeSelf);

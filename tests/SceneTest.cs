@@ -15,9 +15,7 @@ public abstract class SceneTest
     {
         Host.Clear();
         // A fresh load of a level starts the scripts' static counters and the controls from zero.
-        DraggableB.ObsCount = ParkingLev5.count = ParkingScript.Count = 0;
-        WallTrigger.count = WallTrigger.CountDeActive = WallTriggerLev5.count = WallTriggerLev5.CountDeActive = 0;
-        WallTriggerLev8.count = WallTriggerLev8.CountDeActive = 0;
+        DraggableB.ObsCount = 0;
         RoofCollision.roofUpChk = RCC_UIController.AccelratorChk = RCC_UIController.BreakChk = false;
         foreach (var axis in new[] { "BUD", "RID", "BID", "BRL", "PUD", "PRL" })
         {
@@ -113,6 +111,23 @@ public abstract class SceneTest
             GameObject dummy = trigger.DummyWalls[i];
             Assert.Equal(i == count + 1, dummy.GetComponent<BoxCollider>().enabled && dummy.GetComponent<MeshRenderer>().enabled);
         }
+    }
+
+    /// <summary>Three more walls than there are slots: all walls shown, no next slot.</summary>
+    protected static void AssertStepsStopAtTheLastWall(dynamic trigger)
+    {
+        Touch(trigger, "OnTriggerEnter", "Wall", "Wall", "Wall");
+        Run(0.1f);
+        AssertWallStep(trigger, 7);
+    }
+
+    /// <summary>Closes the level-complete panel and lets time run on: a completion queued more than once shows it again.</summary>
+    protected static void AssertCompletesOnce(GameObject panel)
+    {
+        panel.SetActive(false);
+        Time.timeScale = 1f;
+        Run(1.5f);
+        Assert.False(panel.activeSelf);
     }
 
     protected static bool[] Active(GameObject[] objects) => objects.Select(o => o.activeSelf).ToArray();

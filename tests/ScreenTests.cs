@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -145,7 +144,7 @@ public class ScreenTests : SceneTest
             Drag(assembly, part, assembly.dropSprite[part]);
         }
         Assert.True(look.Cameraobj.activeSelf);
-        Assert.Contains("CamStart", look.Cameraobj.GetComponent<Animator>().triggers);
+        Assert.Equal(new[] { "CamStart" }, look.Cameraobj.GetComponent<Animator>().triggers);
         Assert.False(panel.activeSelf);
         Run(3.1f);
         Assert.True(panel.activeSelf);
@@ -172,7 +171,6 @@ public class ScreenTests : SceneTest
     [Fact]
     public void PingPong_MovesFromMinimumToMaximumInTwoSecondsAndBack()
     {
-        typeof(Example).GetField("t", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0f);
         var mover = Obj().AddComponent<Example>();
         Run(1f);
         Near(0f, mover.transform.position.x, 0.03f);

@@ -90,6 +90,8 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => Host.Schedule(this, methodName, time);
 
+        public bool IsInvoking(string methodName) => Host.Invoking(this, methodName);
+
         public void StartCoroutine(string methodName) => Host.Step(this, (IEnumerator)Host.Call(this, methodName, null));
 
         public static void print(object message) => Debug.Log(message);
