@@ -19,11 +19,9 @@ public class FadingImage : MonoBehaviour
             Debug.LogError("Error: No image on " + name);
         }
 
-        Material newMat;
         // A copied material is used, so fading this image leaves other images that share the
         // material alone.
-        newMat = Instantiate(image.material) as Material;
-        image.material = newMat;
+        image.material = Instantiate(image.material);
         targetAlpha = image.material.color.a;
     }
 
