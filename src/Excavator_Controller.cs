@@ -3,18 +3,18 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Excavator controls: each button sets one movement flag, and Update applies the first set flag in
-/// order check to check7.
+/// the order they are declared, cabLeftChk to boomDownChk.
 /// </summary>
 public class Excavator_Controller : MonoBehaviour
 {
-    bool check;
-    bool check1;
-    bool check2;
-    bool check3;
-    bool check4;
-    bool check5;
-    bool check6;
-    bool check7;
+    bool cabLeftChk;
+    bool cabRightChk;
+    bool bucketUpChk;
+    bool bucketDownChk;
+    bool dipperDownChk;
+    bool dipperUpChk;
+    bool boomUpChk;
+    bool boomDownChk;
     public GameObject cab;
     public GameObject bucket;
     public GameObject dipper;
@@ -47,16 +47,16 @@ public class Excavator_Controller : MonoBehaviour
             dipper = GameObject.FindWithTag("dipper");
             boom = GameObject.FindWithTag("boom");
         }
-        if (check)
+        if (cabLeftChk)
         {
             // The cab turns 15 degrees per second around local y.
             cab.transform.Rotate(new Vector3(0, 15 * Time.deltaTime, 0));
         }
-        else if (check1)
+        else if (cabRightChk)
         {
             cab.transform.Rotate(new Vector3(0, -15 * Time.deltaTime, 0));
         }
-        else if (check2)
+        else if (bucketUpChk)
         {
             Debug.Log("Hello");
             // localEulerAngles lie in 0 to 360, so this limit allows angles below 70 or above 300
@@ -66,7 +66,7 @@ public class Excavator_Controller : MonoBehaviour
                 bucket.transform.Rotate(new Vector3(25 * Time.deltaTime, 0, 0));
             }
         }
-        else if (check3)
+        else if (bucketDownChk)
         {
             if (bucket.transform.localEulerAngles.x >= 1 && bucket.transform.localEulerAngles.x <= 71)
             {
@@ -74,7 +74,7 @@ public class Excavator_Controller : MonoBehaviour
             }
 
         }
-        else if (check4)
+        else if (dipperDownChk)
         {
             Debug.Log("Hello");
             // The dipper moves only while it is between 259 and 350 degrees.
@@ -84,7 +84,7 @@ public class Excavator_Controller : MonoBehaviour
                 dipper.transform.Rotate(new Vector3(15 * Time.deltaTime, 0, 0));
             }
         }
-        else if (check5)
+        else if (dipperUpChk)
         {
 
             if (dipper.transform.localEulerAngles.x <= 360 && dipper.transform.localEulerAngles.x >= 299)
@@ -94,7 +94,7 @@ public class Excavator_Controller : MonoBehaviour
             }
 
         }
-        else if (check6)
+        else if (boomUpChk)
         {
             // The boom moves down only between 2 and 26 degrees; once it leaves the range it
             // stops.
@@ -104,7 +104,7 @@ public class Excavator_Controller : MonoBehaviour
                 boom.transform.Rotate(new Vector3(-15 * Time.deltaTime, 0, 0));
             }
         }
-        else if (check7)
+        else if (boomDownChk)
         {
             if (boom.transform.localEulerAngles.x >= 1 && boom.transform.localEulerAngles.x <= 25)
             {
@@ -116,127 +116,127 @@ public class Excavator_Controller : MonoBehaviour
     }
     public void cab_move_left()
     {
-        check = true;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabLeftChk = true;
+        cabRightChk = false;
+        bucketUpChk = false;
+        bucketDownChk = false;
+        dipperDownChk = false;
+        dipperUpChk = false;
+        boomUpChk = false;
+        boomDownChk = false;
 
     }
     public void cab_move_up()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabLeftChk = false;
+        cabRightChk = false;
+        bucketUpChk = false;
+        bucketDownChk = false;
+        dipperDownChk = false;
+        dipperUpChk = false;
+        boomUpChk = false;
+        boomDownChk = false;
     }
     public void cab_move_Right()
     {
-        check = false;
-        check1 = true;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check7 = false;
-        check6 = false;
+        cabLeftChk = false;
+        cabRightChk = true;
+        bucketUpChk = false;
+        bucketDownChk = false;
+        dipperDownChk = false;
+        dipperUpChk = false;
+        boomDownChk = false;
+        boomUpChk = false;
     }
     /// <summary>
     /// Clears every flag, which stops all movement.
     /// </summary>
     public void cab_move_up1()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabLeftChk = false;
+        cabRightChk = false;
+        bucketUpChk = false;
+        bucketDownChk = false;
+        dipperDownChk = false;
+        dipperUpChk = false;
+        boomUpChk = false;
+        boomDownChk = false;
     }
     public void Bucket_Move_Up()
     {
-        check = false;
-        check1 = false;
-        check2 = true;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabLeftChk = false;
+        cabRightChk = false;
+        bucketUpChk = true;
+        bucketDownChk = false;
+        dipperDownChk = false;
+        dipperUpChk = false;
+        boomUpChk = false;
+        boomDownChk = false;
     }
     public void bucket_up()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabLeftChk = false;
+        cabRightChk = false;
+        bucketUpChk = false;
+        bucketDownChk = false;
+        dipperDownChk = false;
+        dipperUpChk = false;
+        boomUpChk = false;
+        boomDownChk = false;
     }
     public void Bucket_Move_Down()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = true;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabLeftChk = false;
+        cabRightChk = false;
+        bucketUpChk = false;
+        bucketDownChk = true;
+        dipperDownChk = false;
+        dipperUpChk = false;
+        boomUpChk = false;
+        boomDownChk = false;
     }
     public void Dipper_Move_Down()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = true;
-        check5 = false;
-        check6 = false;
-        check7 = false;
+        cabLeftChk = false;
+        cabRightChk = false;
+        bucketUpChk = false;
+        bucketDownChk = false;
+        dipperDownChk = true;
+        dipperUpChk = false;
+        boomUpChk = false;
+        boomDownChk = false;
     }
     public void Dipper_Move_Up()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = true;
-        check6 = false;
-        check7 = false;
+        cabLeftChk = false;
+        cabRightChk = false;
+        bucketUpChk = false;
+        bucketDownChk = false;
+        dipperDownChk = false;
+        dipperUpChk = true;
+        boomUpChk = false;
+        boomDownChk = false;
     }
     public void Boom_Move_Up()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = true;
-        check7 = false;
+        cabLeftChk = false;
+        cabRightChk = false;
+        bucketUpChk = false;
+        bucketDownChk = false;
+        dipperDownChk = false;
+        dipperUpChk = false;
+        boomUpChk = true;
+        boomDownChk = false;
     }
     public void Boom_Move_Down()
     {
-        check = false;
-        check1 = false;
-        check2 = false;
-        check3 = false;
-        check4 = false;
-        check5 = false;
-        check6 = false;
-        check7 = true;
+        cabLeftChk = false;
+        cabRightChk = false;
+        bucketUpChk = false;
+        bucketDownChk = false;
+        dipperDownChk = false;
+        dipperUpChk = false;
+        boomUpChk = false;
+        boomDownChk = true;
     }
 }
