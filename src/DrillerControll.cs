@@ -15,7 +15,7 @@ public class DrillerControll : MonoBehaviour
     private float RodSpeed;
 
     public float speed;
-    private bool drillPostion;
+    private bool DrillDownChk;
     private bool DrillUpChk;
 
     private Vector3 RodPosition;
@@ -29,7 +29,7 @@ public class DrillerControll : MonoBehaviour
     {
         // Only z follows RodSpeed; y also moves at 0.05 per second whenever the rod is moving.
         RodPosition = new Vector3(0, 0.05f, RodSpeed);
-        drillPostion = false;
+        DrillDownChk = false;
         DrillUpChk = false;
     }
 
@@ -44,7 +44,7 @@ public class DrillerControll : MonoBehaviour
             Driller[i].transform.Rotate(DrillRotation * speed * Time.deltaTime);
         }
 
-        if (drillPostion == true)
+        if (DrillDownChk == true)
         {
             // The rod moves down only while z is inside (-0.87, -0.58), and the clamp keeps it at
             // those ends.
@@ -78,7 +78,7 @@ public class DrillerControll : MonoBehaviour
     }
     public void DrillDown()
     {
-        drillPostion = true;
+        DrillDownChk = true;
     }
 
     public void DrillUp()
@@ -92,6 +92,6 @@ public class DrillerControll : MonoBehaviour
     public void DrillerStop()
     {
         DrillUpChk = false;
-        drillPostion = false;
+        DrillDownChk = false;
     }
 }

@@ -11,8 +11,8 @@ public class RoofUpCollision : MonoBehaviour
     public Image InnerBar;
     public int amount;
 
-    bool check1;
-    bool check2;
+    bool particleHitChk;
+    bool barFullChk;
 
     public GameObject BaseFloor;
 
@@ -22,8 +22,8 @@ public class RoofUpCollision : MonoBehaviour
     void Start()
     {
         Mymethod = FindObjectOfType<GameManager>();
-        check1 = false;
-        check2 = false;
+        particleHitChk = false;
+        barFullChk = false;
         // ParkingMixer.FloorSpeed is read only once, and speed is not used below.
         speed = ParkingMixer.FloorSpeed;
     }
@@ -31,12 +31,12 @@ public class RoofUpCollision : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (check1 == true && check2 == false)
+        if (particleHitChk == true && barFullChk == false)
         {
-           // One coroutine starts for each hit; check1 is cleared, so the next one waits for a new
-           // hit.
+           // One coroutine starts for each hit; particleHitChk is cleared, so the next one waits
+           // for a new hit.
            StartCoroutine("FillBarMethod");
-           check1 = false;
+           particleHitChk = false;
         }
        
     }
@@ -44,7 +44,7 @@ public class RoofUpCollision : MonoBehaviour
     private void OnParticleCollision(GameObject other) {
         InnerBar.gameObject.SetActive(true);
         Debug.Log("Particle Hit");
-        check1 = true;
+        particleHitChk = true;
     }
 
     IEnumerator FillBarMethod()
@@ -68,6 +68,6 @@ public class RoofUpCollision : MonoBehaviour
         // 336 counts a full bar.
         InnerBar.fillAmount = amount / 336f;
 
-        check1 = false;
+        particleHitChk = false;
     }
 }

@@ -16,8 +16,8 @@ public class RoofUpCollisionLev3 : MonoBehaviour
     public Image InnerBar;
     
     public int amount;
-    bool check1 = false;
-    bool check2 = false;
+    bool particleHitChk = false;
+    bool barFullChk = false;
     public GameObject BaseFloor;
     public GameManager Mymethod;
     private float speed;
@@ -25,8 +25,8 @@ public class RoofUpCollisionLev3 : MonoBehaviour
     void Start()
     {
         Mymethod = FindObjectOfType<GameManager>();
-        check1 = false;
-        check2 = false;
+        particleHitChk = false;
+        barFullChk = false;
         amount = 1;
         // The speed is copied once here; later changes to ParkingMixer.FloorSpeed are not seen.
         speed = ParkingMixer.FloorSpeed;
@@ -40,7 +40,7 @@ public class RoofUpCollisionLev3 : MonoBehaviour
     void Update()
     {
 
-      if(check1 && check2==false)//here we call a IEnumertor FillBarMethod For filling the bar progress
+      if(particleHitChk && barFullChk==false)//here we call a IEnumertor FillBarMethod For filling the bar progress
         {
             
             StartCoroutine("FillBarMethod");
@@ -74,18 +74,18 @@ public class RoofUpCollisionLev3 : MonoBehaviour
         BaseFloor.transform.localPosition +=new Vector3(0f, (0.003f) * amount * Time.deltaTime, 0f);
 
 
-        // This uses integer division, so it is true for amount from 326 to 651; check2 makes
+        // This uses integer division, so it is true for amount from 326 to 651; barFullChk makes
         // LevelComplete run only once.
-        if((amount/326)==1 && check2==false)
+        if((amount/326)==1 && barFullChk==false)
         {
-            check2 = true;
+            barFullChk = true;
             Mymethod.LevelComplete();
             Debug.Log("Barr Fillcompletely");
         }
 
       
 
-       check1 = false;//resert the bool value
+       particleHitChk = false;//resert the bool value
 
         
 
