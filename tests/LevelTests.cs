@@ -12,7 +12,7 @@ public class LevelTests : SceneTest
         var controller = Obj().AddComponent<AllLevelEnvController>();
         controller.EnvironmentSelection = Objs(6);
         controller.EnvironmentSelection[3].SetActive(false);
-        Run(0.02f);
+        Run(Time.fixedDeltaTime);
         Assert.Equal(new[] { true, false, false, true, false, false }, Active(controller.EnvironmentSelection));
     }
 

@@ -84,7 +84,7 @@ public class MachineTests : SceneTest
         Set(driller, "RodSpeed", 0.1f);
         driller.Rod.transform.localPosition = new Vector3(0f, 0f, -0.7f);
         driller.CubePos.position = new Vector3(3f, 4f, 5f);
-        Run(0.02f);
+        Run(Time.fixedDeltaTime);
         driller.DrillDown();
         Run(2f);
         Near(-0.58f, driller.Rod.transform.localPosition.z, 0.0001f);
@@ -109,7 +109,7 @@ public class MachineTests : SceneTest
         bucket = Obj("bucket").transform;
         dipper = Obj("dipper").transform;
         boom = Obj("boom").transform;
-        Run(0.02f);
+        Run(Time.fixedDeltaTime);
         return excavator;
     }
 
@@ -293,7 +293,7 @@ public class MachineTests : SceneTest
 
         var roof = Wire<RoofUpCollision>();
         var floor = Obj().AddComponent<RoofCollision>();
-        Run(0.02f);
+        Run(Time.fixedDeltaTime);
         roof.gameObject.SendMessage("OnParticleCollision", pump.ParticleBtn.gameObject);
         Run(1.1f);
         Near(1f / 336f, roof.InnerBar.fillAmount, 1e-6f);

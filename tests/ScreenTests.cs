@@ -14,7 +14,7 @@ public class ScreenTests : SceneTest
         control.cam = Objs(4);
         foreach (int shown in new[] { 0, 1, 2, 3, 0 })
         {
-            Run(0.02f);
+            Run(Time.fixedDeltaTime);
             Assert.Equal(Enumerable.Range(0, 4).Select(i => i == shown), Active(control.cam));
             control.OnClick();
         }
@@ -32,7 +32,7 @@ public class ScreenTests : SceneTest
         rig.target.transform.position = new Vector3(0f, 0f, 50f);
         foreach (int anchor in new[] { 0, 1, 2, 3, 4, 0 })
         {
-            Run(0.02f);
+            Run(Time.fixedDeltaTime);
             Near(100f * anchor, rig.transform.position.x, 0.2f);
             Faces(rig.Cam.transform, rig.target.transform);
             rig.OnClick();
@@ -44,7 +44,7 @@ public class ScreenTests : SceneTest
     {
         var pages = Obj().AddComponent<LevelPanelControll>();
         pages.LevelPanel = Objs(4);
-        Run(0.02f);
+        Run(Time.fixedDeltaTime);
         System.Action[] clicks = { pages.OnClickLeft, pages.OnClickRight, pages.OnClickRight, pages.OnClickRight, pages.OnClickLeft };
         int[] shown = { 1, 1, 2, 3, 3, 2 };
         for (int step = 0; step < shown.Length; step++)
